@@ -1,0 +1,22 @@
+/*
+ * Start and Update are empty. Numero recognises the ruler by its tag, not through this component.
+ */
+using UnityEngine;
+
+namespace Recursos.TORVARA.MODULO_2.AI_TORVARA7_MOD2_LECTURA_MOVIMIENTO1.Scripts{
+    public class Regleta : MonoBehaviour
+    {
+        // Start is called before the first frame update
+        void Start()
+        {
+        
+        }
+
+        // Update is called once per frame
+        void Update()
+        {
+        
+        }
+    }
+    
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Script_canvas : MonoBehaviour
+{
+    public bool bandera;
+}
