@@ -1,4 +1,3 @@
-using Resource.LIBRO_C.AI_TORVARA_MOD1_ANIMALES_EN_LA_MIRA.Scripts.AI_TORVARA_MOD1_ANIMALES_EN_LA_MIRA.Navegation;
 using UnityEngine;
 
 public class CanvasScript : MonoBehaviour

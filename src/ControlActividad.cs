@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using AI_TORVARA_MOD1_ANIMALES_EN_LA_MIRA.Audio;
 using UnityEngine.Events;
-using Sirenix.OdinInspector;
 
 public class ControlActividad : MonoBehaviour
 {

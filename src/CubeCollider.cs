@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Profiling;
 using Recursos.TORVARA.MODULO_2.AI_TORVARA3_MOD2_BUSQUEDA_ACELERADA_PALABRAS.Scripts3D;
 
 public class CubeCollider : MonoBehaviour

@@ -8,7 +8,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Recursos.TORVARA.MODULO_2.AI_TORVARA1_MOD2_BUSCADOR_COLORES.scripts;
 using Random = UnityEngine.Random;
-using Sirenix.OdinInspector;
 
 public class GeneralScore : MonoBehaviour
 {

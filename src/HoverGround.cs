@@ -9,7 +9,7 @@ using Recursos.TORVARA.AI_TORVARA_MOD1_TELESCOPIO_NUMERICO.Scripts;
 public class HoverGround : MonoBehaviour
 {
     [SerializeField]
-    private ActivityMaganer _activityMaganer;
+    private mainController _activityMaganer;
     private AudioSource _audioSource;
     private float timeAudio;
     private float Duration;

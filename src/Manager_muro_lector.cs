@@ -61,6 +61,7 @@ public class Manager_muro_lector : MonoBehaviour
         }
         addicionarLadrillo(objLadrillo);
         textoIntentos.text = intentos.ToString();
+        GotoDesempeno(intentos, correctas);
     }
 
     public void GotoDesempeno(int intentos , int correctas)

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Sirenix.OdinInspector;
 using UnityEngine.EventSystems;
 using Navegation;
 using Resource.LIBRO_F.AI_TORVARA_MOD1_LABERINTO_OCULAR.Scripts;

@@ -5,14 +5,12 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.Video;
-using Recursos.TORVARA.AI_TORVARA_11_MOD1_OJO_VELOZ.Scripts;
 
 public class popup : MonoBehaviour
 {
     AudioSource _audioSource;
     [SerializeField]
-    ActivityManager _activityMaganer;
+    mainController _activityMaganer;
     float timeAudio;
     float Duration;
 

@@ -15,6 +15,8 @@ namespace Audio
 
         private AudioSource _audioSource;
 
+        public AudioClip[] Audios { get { return _audios; } }
+
 
         void Awake()
         {

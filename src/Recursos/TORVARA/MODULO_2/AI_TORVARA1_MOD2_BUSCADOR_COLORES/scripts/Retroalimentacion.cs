@@ -10,7 +10,7 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA1_MOD2_BUSCADOR_COLORES.scripts
         public Sprite respuesta2;
         private Image imagenActual;
         [SerializeField]
-        private OwnAudios _ownAudios;
+        private MainAudios _ownAudios;
         // Start is called before the first frame update
        
 

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Navegation
+{
+    public class NavBar : MonoBehaviour
+    {
+    }
+}
