@@ -58,12 +58,12 @@ public class ControllerManager : MonoBehaviour
         {
             _fxAudio.PlayAudio(1);
         }
-        IrDesempeno(intentos, aciertos);
         PosicionarPalabras();
         for(int i = 0; i < grupo.Length; i++)
         {
             grupo[i].GetComponent<Recursos.TORVARA.MODULO_2.AI_TORVARA4_MOD2_SALTOS_OJO.Scripts.palabra>().activo = true ;
         }
+        IrDesempeno(intentos, aciertos);
 
         
 
