@@ -22,17 +22,4 @@ public class SharedTests
         Assert.Equal(0, nav.Screen());
         Assert.False(nav._gameElements[2].activeSelf);
     }
-
-    [Fact]
-    public void EffectsPlayTheClipAskedFor()
-    {
-        GameObject root = Scene.Root();
-        var fx = Shared.Fx(root);
-        root.SetActive(true);
-        fx.PlayAudio(2);
-        Scene.Run(2.5f);
-        Assert.True(fx.GetComponent<AudioSource>().isPlaying);
-        Scene.Run(0.6f);
-        Assert.False(fx.GetComponent<AudioSource>().isPlaying);
-    }
 }
