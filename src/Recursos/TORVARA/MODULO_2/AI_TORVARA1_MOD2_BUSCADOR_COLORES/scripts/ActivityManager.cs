@@ -78,8 +78,8 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA1_MOD2_BUSCADOR_COLORES.scripts
         /// A single pick is not compared. With more picks, neighbouring picks are compared by group
         /// from the start. The first mismatch counts as a miss, shows all balls for 3 seconds and
         /// stops the loop. Example: group size 3, with picks in groups 4, 4, 4. On the third tap,
-        /// index 0 matches index 1 and the count 3 equals 3, so the group scores. Picks in groups 4
-        /// then 5 give a miss on the second tap.
+        /// the last pair matches too and the count 3 equals 3, so the group scores. Picks in groups 4
+        /// then 5 give a miss on the second tap, and 4, 4, 5 a miss on the third.
         /// </summary>
         public void AdicionarElementos(GameObject bola)
         {
@@ -94,9 +94,9 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA1_MOD2_BUSCADOR_COLORES.scripts
                         if (lista_bolas[index].gameObject.GetComponent<Balls>().grupo == lista_bolas[index + 1].gameObject.GetComponent<Balls>().grupo)
                         {
 
-                            // The size is read from the ball at this index, and the count includes
-                            // every pick so far.
-                            if (lista_bolas.Count == lista_bolas[index].gameObject.transform.GetComponent<Balls>().cantidad_grupo)
+                            // Only once the last pair matches: the size is read from the ball at
+                            // this index, and the count includes every pick so far.
+                            if (index == lista_bolas.Count - 2 && lista_bolas.Count == lista_bolas[index].gameObject.transform.GetComponent<Balls>().cantidad_grupo)
                             {                                
                                 for (int index2 = 0; index2 < lista_bolas.Count; index2++)
                                 {
