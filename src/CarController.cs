@@ -36,7 +36,7 @@ public class CarController : MonoBehaviour
     public float _maxBrakeTorque = 2200;
 
 
-    public string horizontalAxis = "horizontal";
+    public string horizontalAxis = "Horizontal";
     public string verticalAxis = "Vertical";
 
 

@@ -35,7 +35,7 @@ public class Manager_muro_lector : MonoBehaviour
         
         if (ladrillosPuestos.Count == 3 )
         {
-            if (apuntador < 4)
+            if (apuntador < grupos.Count - 1)
                 {
                     apuntador++;
                     ladrillosPuestos.Clear();
@@ -74,10 +74,12 @@ public class Manager_muro_lector : MonoBehaviour
     {
         correctas = 0;
         intentos = 0;
+        apuntador = 0;
+        ladrillosPuestos.Clear();
         textoIntentos.text = "0";
         textoCorrectas.text = "0";
         
-        garra.transform.position = garra.GetComponent<Script_Garra>().posicionOriginal;
+        garra.transform.localPosition = garra.GetComponent<Script_Garra>().posicionOriginal;
 
         for (int i = 0; i < ladrbillos.Length; i++)
         {
