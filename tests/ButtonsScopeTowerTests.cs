@@ -51,6 +51,7 @@ public class ButtonsScopeTowerTests
         Assert.Equal((true, false), (screen.GetChild(12).GetChild(panel).gameObject.activeSelf, screen.GetChild(12).GetChild(33 - panel).gameObject.activeSelf));
         Scene.Run(2.1f);
         Assert.Equal((score, percent, 2), (t.desempeño_aciertos.text, t.desempeño_porcentaje.text, nav.Screen()));
+        Assert.All(buttons, b => Assert.True(b.interactable && b.image.sprite.name == "b-1"));
     }
 
     static T Intro<T>(GameObject root) where T : Component
