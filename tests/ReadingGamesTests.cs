@@ -86,6 +86,9 @@ public class ReadingGamesTests
         Scene.Run(3.9f); Assert.Equal(1, nav.Screen());
         Scene.Run(0.2f); Assert.Equal(2, nav.Screen());
         Assert.True(b[7].interactable && b[7].image.sprite.name == "a-7-1");
+        UnityEngine.SceneManagement.SceneManager.LoadScene(2);
+        act.ResetLevel();
+        Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
     }
 
     [Theory]
