@@ -253,8 +253,6 @@ namespace UnityEngine
         Quaternion _localRotation = Quaternion.identity;
         Vector3 _localScale = Vector3.one;
 
-        public new Transform transform => this;
-
         public Transform parent => _parent;
 
         internal void TakeOver(Transform old)
