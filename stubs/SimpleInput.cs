@@ -16,8 +16,7 @@ public static class SimpleInput
     }
 
     public static float GetAxis(string axis) =>
-        PlayerLoop.objects.ToList().SelectMany(o => o.components.OfType<SimpleInputNamespace.Joystick>())
-            .Where(j => j.isActiveAndEnabled)
+        PlayerLoop.Live<SimpleInputNamespace.Joystick>().Where(j => j.enabled)
             .Sum(j => (j.xAxis.name == axis ? j.xAxis.value : 0) + (j.yAxis.name == axis ? j.yAxis.value : 0));
 }
 

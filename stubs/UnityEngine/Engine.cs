@@ -222,8 +222,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public static Camera main =>
-            PlayerLoop.objects.Where(o => !o.destroyed && o.activeInHierarchy && o.tag == "MainCamera")
-                .SelectMany(o => o.components.OfType<Camera>()).FirstOrDefault(c => c.enabled);
+            PlayerLoop.Live<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
     }
 
     public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }

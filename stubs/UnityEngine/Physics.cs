@@ -114,8 +114,7 @@ namespace UnityEngine
         {
             hitInfo = default;
             Vector3 d = direction.normalized;
-            foreach (BoxCollider box in PlayerLoop.objects.Where(o => !o.destroyed && o.activeInHierarchy)
-                         .SelectMany(o => o.components.OfType<BoxCollider>()).Where(b => b.enabled).ToList())
+            foreach (BoxCollider box in PlayerLoop.Live<BoxCollider>().Where(b => b.enabled))
             {
                 Vector3 c = box.transform.position + Vector3.Scale(box.transform.lossyScale, box.center);
                 Vector3 half = Vector3.Scale(box.transform.lossyScale, box.size) / 2;

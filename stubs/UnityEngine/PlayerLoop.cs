@@ -35,7 +35,7 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             clock += Time.deltaTime;
             Input.BeginFrame();
-            foreach (MonoBehaviour b in Behaviours()) if (b.isActiveAndEnabled) StartOnce(b);
+            foreach (MonoBehaviour b in Live<MonoBehaviour>()) if (b.isActiveAndEnabled) StartOnce(b);
             Each("FixedUpdate");
             foreach (Rigidbody2D body in Live<Rigidbody2D>()) body.Step(Time.deltaTime);
             foreach (AudioSource source in Live<AudioSource>()) if (source.isActiveAndEnabled) source.Advance(seconds);
@@ -61,10 +61,9 @@ namespace UnityEngine
             SceneManagement.SceneManager.active = new SceneManagement.Scene();
         }
 
-        static IEnumerable<T> Live<T>() =>
+        /// <summary>The components of type T on the objects that are active in the hierarchy.</summary>
+        internal static IEnumerable<T> Live<T>() =>
             objects.ToList().Where(o => !o.destroyed && o.activeInHierarchy).SelectMany(o => o.components.OfType<T>().ToList());
-
-        static IEnumerable<MonoBehaviour> Behaviours() => Live<MonoBehaviour>();
 
         static void StartOnce(MonoBehaviour b)
         {
@@ -75,7 +74,7 @@ namespace UnityEngine
 
         static void Each(string message)
         {
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in Live<MonoBehaviour>())
             {
                 if (!b.isActiveAndEnabled || b.destroyed) continue;
                 StartOnce(b);
