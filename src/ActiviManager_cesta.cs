@@ -91,7 +91,7 @@ public class ActiviManager_cesta : MonoBehaviour
     public void ChooseNumber() //Elige un numero al azar y lo envia a BallM para poder ser clickeado
     {
         int tempNumber = Nums[UnityEngine.Random.Range(0, Nums.Length)];
-        while (tempNumber == _choosedNumber) // Verificar que no se repita el numero
+        while (tempNumber == _choosedNumber || tempNumber == 0) // Verificar que no se repita el numero ni salga uno ya calificado (0)
         {
             tempNumber = Nums[UnityEngine.Random.Range(0, Nums.Length)];
         }
@@ -157,7 +157,6 @@ public class ActiviManager_cesta : MonoBehaviour
     IEnumerator ActiveBall() // Desactivar bolas
     {
         yield return new WaitForSeconds(3);
-        _choosedNumber = 0;
         _ballTrue.active = false;
         _ballFalse.active = false;
         _ball0.active = true;        

@@ -37,6 +37,7 @@ public class Behaviour_TORVARA8_MOD2 : MonoBehaviour
 
         if(_intentos ==5 && _setIntentos)
         {
+            SetIntentos();
             _navegationManager.GoToElement(12);
             _setIntentos = false;
         }

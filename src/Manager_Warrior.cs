@@ -70,8 +70,8 @@ public class Manager_Warrior : MonoBehaviour
             _fxAudio.PlayAudio(2);
             _scoreManager.IncreaseScore();
             respuestasCorrectas++;
-            partesArmadura[cantidadIntentos-1].active = true;
-            partesArmadura[cantidadIntentos-1].gameObject.GetComponent<Animator>().enabled = true;
+            partesArmadura[respuestasCorrectas-1].active = true;
+            partesArmadura[respuestasCorrectas-1].gameObject.GetComponent<Animator>().enabled = true;
         }
         else
             _fxAudio.PlayAudio(1);

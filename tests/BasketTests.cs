@@ -9,7 +9,7 @@ public class BasketTests
     static ActiviManager_cesta Build(out NavegationManager nav)
     {
         GameObject root = Scene.Root();
-        Random.InitState(3);
+        Random.InitState(2);
         nav = Shared.Nav(root, 3);
         GameObject screen = nav._gameElements[1];
         var manager = Scene.Add<ActiviManager_cesta>(screen);
@@ -39,18 +39,23 @@ public class BasketTests
     }
 
     [Fact]
-    public void ClickingEachNumberGradesItUntilSevenTriesThenNavigationMovesOn()
+    public void EveryOtherNumberIsGradedUntilSevenTriesThenNavigationMovesOn()
     {
         var manager = Build(out NavegationManager nav);
+        (manager._changeTime, manager._ballM.Locked) = (2, true);
         Text number = manager._ballText;
-        int right = 0, wrong = 0;
-        string shown = number.text;
+        var graded = new System.Collections.Generic.List<string>();
+        string last = null;
+        int right = 0, wrong = 0, draws = 0;
         for (int frame = 0; frame < 60 * 60 && nav.Screen() == 1; frame++)
         {
             PlayerLoop.Frame();
-            if (number.text == shown || manager._ballM.Locked) continue;
-            shown = number.text;
-            bool even = int.Parse(shown) % 2 == 0;
+            if (manager._ballM.Locked) continue;
+            Assert.True(number.text != "0" && number.text != last && !graded.Contains(number.text), last + " then " + number.text);
+            last = number.text;
+            if (++draws % 2 == 0) { manager._ballM.Locked = true; continue; }
+            graded.Add(number.text);
+            bool even = int.Parse(number.text) % 2 == 0;
             if (even) right++; else wrong++;
             manager._ballM.OnPointerClick(new PointerEventData(null));
             Assert.True(manager._ballTrue.activeSelf == even && manager._ballFalse.activeSelf != even);

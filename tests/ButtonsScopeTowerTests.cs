@@ -67,16 +67,27 @@ public class ButtonsScopeTowerTests
         var root = Scene.Root();
         var intro = Intro<HoverGround>(root).Set("_activityMaganer", Scene.Add<mainController>(root));
         var scope = Scene.Add<Telescope>(root);
+        var right = Scene.Add<BotonTelescopio>(root).Set("_telescope", scope);
+        var left = Scene.Add<BotonTelescopio>(root).Set("_telescope", scope);
+        right.axis = 1;
         var star = Scene.Make("star", root, typeof(BoxCollider2D), typeof(Estrella)).AddComponent<Rigidbody2D>();
         (star.tag, star.velocity) = ("Estrella", Vector2.one);
         root.SetActive(true);
         Scene.Run(0.5f);
-        scope.MoverPersonaje(1);
+        right.OnPointerDown(Tap);
+        PlayerLoop.Frame();
+        right.OnPointerUp(Tap);
         Assert.Equal((0f, 0f, 1 / 60f), (Time.timeScale, scope.transform.eulerAngles.z, star.transform.position.x));
         Scene.Run(0.6f);
         Assert.False(intro.gameObject.activeSelf);
-        for (int i = 0; i < 60; i++, scope.MoverPersonaje(1)) PlayerLoop.Frame();
-        Assert.Equal(260f, scope.transform.eulerAngles.z, 1);
+        foreach (var (button, angle) in new[] { (right, 260f), (left, 310f) })
+        {
+            button.OnPointerDown(Tap);
+            Scene.Run(button == right ? 1 : 0.5f);
+            button.OnPointerUp(Tap);
+            Scene.Run(0.5f);
+            Assert.Equal(angle, scope.transform.eulerAngles.z, 1);
+        }
         var laser = Scene.Add<Laser>(scope.gameObject);
         var hit = star.GetComponent<Collider2D>();
         laser.SendMessage("OnTriggerStay2D", hit);

@@ -253,7 +253,7 @@ public class MotionActivitiesTests
     [Fact]
     public void WordsBuildTheArmourAndLockAtTheTotals()
     {
-        var w = Warrior("TTFTTT", 5, out Nav nav);
+        var w = Warrior("FTTFTTTT", 7, out Nav nav);
         var ruler = Scene.Make("ruler", w.gameObject, typeof(Image)).AddComponent<Regleta>();
         (ruler._lineasMedias, ruler._imagenPuntosFijeza) = (Scene.Sprite("medias"), Scene.Sprite("puntos"));
         var bar = Scene.Add<Scrollbar>(w.gameObject);
@@ -264,9 +264,9 @@ public class MotionActivitiesTests
         PlayerLoop.Frame();
         Assert.Equal("puntos", Pic(ruler.gameObject));
         TapAll(w);
-        Assert.Equal("r w", Pic(w.palabras[4]) + " " + Pic(w.palabras[5]));
-        Assert.Equal(4, w.partesArmadura.FindAll(p => p.activeSelf && p.GetComponent<Animator>().enabled).Count);
-        Assert.Equal(("5", 2), (w.textoIntentos.text, nav.Screen()));
+        Assert.Equal("r w", Pic(w.palabras[6]) + " " + Pic(w.palabras[7]));
+        Assert.True(w.partesArmadura.TrueForAll(p => p.activeSelf && p.GetComponent<Animator>().enabled));
+        Assert.Equal(("7", 2), (w.textoIntentos.text, nav.Screen()));
         w.RestablecerTodo();
         Assert.True(w.palabras.TrueForAll(p => p.GetComponent<Palabras_script>().activado && Pic(p) == "w") && !w.partesArmadura.Exists(p => p.activeSelf));
     }
@@ -298,7 +298,6 @@ public class MotionActivitiesTests
             Scene.Run(0.1f);
             Assert.True(panel.activeSelf);
         }
-        reading.SetIntentos();
         Scene.Run(0.1f);
         Assert.True(retries.text == "5" && !panel.activeSelf && nav.Screen() == 12);
         Scene.Add<Joystick>(run).xAxis.value = 1;

@@ -1,6 +1,6 @@
 /*
  * Stand-in for Unity's API, not Unity itself: objects, components, the hierarchy and the
- * behaviours' activation, as shared/unity-standin.md describes. Written from the callers in src/.
+ * behaviours' activation (Awake, OnEnable, Start) in Unity's order. Written from the callers in src/.
  */
 using System;
 using System.Collections.Generic;
