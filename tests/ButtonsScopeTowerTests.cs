@@ -80,10 +80,10 @@ public class ButtonsScopeTowerTests
         Assert.Equal((0f, 0f, 1 / 60f), (Time.timeScale, scope.transform.eulerAngles.z, star.transform.position.x));
         Scene.Run(0.6f);
         Assert.False(intro.gameObject.activeSelf);
-        foreach (var (button, angle) in new[] { (right, 260f), (left, 310f) })
+        foreach (var (button, held, angle) in new[] { (right, 1f, 260f), (left, 0.5f, 310f) })
         {
             button.OnPointerDown(Tap);
-            Scene.Run(button == right ? 1 : 0.5f);
+            Scene.Run(held);
             button.OnPointerUp(Tap);
             Scene.Run(0.5f);
             Assert.Equal(angle, scope.transform.eulerAngles.z, 1);
