@@ -21,7 +21,7 @@ public class Hover : MonoBehaviour
     {
         timeAudio = _audioSource.time;
 
-        if (Duration == timeAudio)
+        if (!_audioSource.isPlaying)
         {
 
 

@@ -1,7 +1,7 @@
 /*
  * Holds the telescope activity paused while this object's intro audio plays, then resumes it and
- * hides itself. Start reads the clip length once, and each Update compares the playback time
- * against it.
+ * hides itself. Start reads the clip length once, and each Update checks whether the clip is
+ * still playing.
  */
 using UnityEngine;
 using Recursos.TORVARA.AI_TORVARA_MOD1_TELESCOPIO_NUMERICO.Scripts;
@@ -25,7 +25,7 @@ public class HoverGround : MonoBehaviour
     void Update()
     {
         timeAudio = _audioSource.time;
-        if(Duration == timeAudio)
+        if(!_audioSource.isPlaying)
         {
             Debug.Log("si");
             _activityMaganer.Resume();
@@ -34,8 +34,7 @@ public class HoverGround : MonoBehaviour
         }
         else
         {
-            // Pause is called on every frame until the playback time equals the clip length, not
-            // just once.
+            // Pause is called on every frame until the clip has stopped playing, not just once.
             _activityMaganer.Pause();
         }
     }

@@ -24,9 +24,8 @@ public class HoverInfo : MonoBehaviour
     {
         timeAudio = _audioSource.time;
         
-        // Resuming needs the playback time to equal the clip length exactly; on every other frame
-        // Pause is called again.
-        if (Duration == timeAudio)
+        // Resumes once the clip has stopped playing; until then Pause is called on every frame.
+        if (!_audioSource.isPlaying)
         {
             Debug.Log("si");
             _activityMaganer.Resume();

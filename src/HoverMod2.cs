@@ -1,7 +1,7 @@
 /*
  * Holds the reading activity paused while this object's intro audio plays, then resumes it and
- * hides itself. Start reads the clip length once, and each Update compares the playback time
- * against it.
+ * hides itself. Start reads the clip length once, and each Update checks whether the clip is
+ * still playing.
  */
 using UnityEngine;
 using Recursos.TORVARA.MODULO_2.AI_TORVARA7_MOD2_LECTURA_MOVIMIENTO1.Scripts;
@@ -25,7 +25,7 @@ public class HoverMod2 : MonoBehaviour
     void Update()
     {
         timeAudio = _audioSource.time;
-        if (Duration == timeAudio)
+        if (!_audioSource.isPlaying)
         {
             Debug.Log("si");
             _activityMaganer.Resume();
@@ -33,7 +33,7 @@ public class HoverMod2 : MonoBehaviour
         }
         else
         {
-            // Pause is called on every frame until the playback time equals the clip length.
+            // Pause is called on every frame until the clip has stopped playing.
             _activityMaganer.Pause();
         }
     }

@@ -1,6 +1,6 @@
 /*
- * Pauses the ActivityManager on every frame while this popup's audio clip plays. On the frame when
- * the playback position reaches the clip length, it resumes the activity and hides itself.
+ * Pauses the ActivityManager on every frame while this popup's audio clip plays. On the first frame
+ * after the clip has stopped playing, it resumes the activity and hides itself.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -28,9 +28,8 @@ public class popup : MonoBehaviour
     void Update()
     {
         timeAudio = _audioSource.time;
-        // This is an exact float comparison, so the resume branch runs only on a frame where time
-        // equals the length exactly.
-        if (Duration==timeAudio)
+        // The playback time reads 0 once the clip has ended, so the end is told by isPlaying.
+        if (!_audioSource.isPlaying)
         {
             print("si");
             _activityMaganer.Resume();

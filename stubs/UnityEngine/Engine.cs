@@ -147,10 +147,12 @@ namespace UnityEngine
     {
         List<float> shots = new List<float>();
         bool playing;
+        float played;
 
         public AudioClip clip { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public float time { get; set; }
+        // As in Unity, the playback time reads 0 whenever the source is not playing.
+        public float time { get => playing ? played : 0; set => played = value; }
         public bool isPlaying => playing || shots.Count > 0;
 
         public void Play()
@@ -171,8 +173,8 @@ namespace UnityEngine
         {
             shots = shots.Select(s => s - seconds).Where(s => s > 0).ToList();
             if (!playing) return;
-            time = Math.Min(time + seconds, clip.length);
-            if (time >= clip.length) playing = false;
+            played = Math.Min(played + seconds, clip.length);
+            if (played >= clip.length) playing = false;
         }
 
         internal override void EngineEnable()

@@ -1,7 +1,7 @@
 /*
  * Blocks use of the word tower while this object's intro audio plays. On every frame it collects
- * the tower's Pieces. Until the playback time equals the clip length, it stays active and sets
- * enablePiece false on each piece. Once the two match, it hides itself and enables every piece.
+ * the tower's Pieces. While the clip plays, it stays active and sets enablePiece false on each
+ * piece. Once the clip has stopped playing, it hides itself and enables every piece.
  */
 using UnityEngine;
 
@@ -29,7 +29,7 @@ namespace Recursos.TORVARA.TORRE_DE_PALABRAS.scripts
             _pieceses = _tower.GetComponentsInChildren<Pieces>();
             actualTime = _audioSource.time;
 
-            if (actualTime == duration)
+            if (!_audioSource.isPlaying)
             {
                 // Deactivating first still lets this frame's loop run to the end. After that,
                 // Update no longer runs.

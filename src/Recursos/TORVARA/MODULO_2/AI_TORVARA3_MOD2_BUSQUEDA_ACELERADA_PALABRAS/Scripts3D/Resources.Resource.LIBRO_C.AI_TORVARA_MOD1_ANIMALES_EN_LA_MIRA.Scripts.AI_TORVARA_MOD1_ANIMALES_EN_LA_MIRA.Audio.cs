@@ -16,7 +16,7 @@ public class HoverGround3D : MonoBehaviour
     void Update()
     {
         actualTime = _audioSource.time;
-        if (actualTime == duration)
+        if (!_audioSource.isPlaying)
         {
             gameObject.SetActive(false);
             Time.timeScale = 1.0f;
