@@ -97,13 +97,13 @@ public class GameControl_Slot : MonoBehaviour, IPointerDownHandler
     }
     public void addPrize()
     {
-        creditos--;
-        textCredits.text = "Créditos: "+creditos;
+        prizeValue += 100;
+        textPrize.text = "Puntos: " + prizeValue;
     }
     public void substactCoind()
     {
-        prizeValue += 100;
-        textPrize.text = "Puntos: " + prizeValue;
+        creditos--;
+        textCredits.text = "Créditos: "+creditos;
     }
     public static event System.Action HandlePulled = delegate { };
 

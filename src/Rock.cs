@@ -47,7 +47,7 @@ public class Rock : MonoBehaviour
 
         if (dentro == true)
         {
-            transform.position = posicionOriginal;
+            enemigo.Warp(posicionOriginal);
             Handheld.Vibrate();
         }
 

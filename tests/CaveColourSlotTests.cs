@@ -72,14 +72,13 @@ public class CaveColourSlotTests
         Assert.True(p.transform.position.z > 1.4f);
         Assert.True(C<Animator>(gate).enabled && panel.GetChild(0).gameObject.activeInHierarchy && rock.enabled && rumble.enabled);
         Assert.False(C<FPS_Camera>(p).enabled || right.activeSelf);
-        gate.transform.position += Vector3.up * 5; // the gate's opening animation lifts it
         stick.yAxis.value = 0;
         Scene.Run(9.5f);
         Assert.True(right.activeSelf);
         s.OnPointerDown(Tap);
         Assert.False(rock.enabled || C<NavMeshAgent>(rock.gameObject).enabled);
         Scene.Run(2.1f);
-        Assert.True(!q.activeSelf && C<FPS_Camera>(p).enabled);
+        Assert.True(!q.activeSelf && C<FPS_Camera>(p).enabled && !rock.enabled);
         stick.xAxis.value = 1;
         Scene.Run(3.5f);
         Assert.All(items, e => Assert.Equal(1f, e.color.a));
@@ -196,7 +195,7 @@ public class CaveColourSlotTests
         Assert.Equal(Words.Select(w => w == row.stoppedSlot ? Color.blue : Color.black), Words.Select(Colour));
         g.CheckResults();
         g.CheckResults();
-        Assert.Equal(row.palabraCorrecta ? "Créditos: 4" : "Puntos: 100", (row.palabraCorrecta ? g.textCredits : g.textPrize).text);
+        Assert.Equal(row.palabraCorrecta ? "Puntos: 100" : "Créditos: 4", (row.palabraCorrecta ? g.textPrize : g.textCredits).text);
         PlayerLoop.Frame();
         Assert.Equal(Color.yellow, Colour(row.stoppedSlot));
     }

@@ -153,5 +153,11 @@ namespace UnityEngine.AI
     public class NavMeshAgent : Behaviour
     {
         public Vector3 destination { get; set; }
+
+        public bool Warp(Vector3 newPosition)
+        {
+            transform.position = newPosition;
+            return true;
+        }
     }
 }

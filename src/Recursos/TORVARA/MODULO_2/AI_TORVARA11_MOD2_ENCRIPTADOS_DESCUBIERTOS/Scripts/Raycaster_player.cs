@@ -1,10 +1,10 @@
 /*
  * Casts a ray from the main camera forward each frame, up to range units, and reacts to the tagged
- * object it hits. Hitting a "reja" opens it through grid.AbrirReja, disables FPS_Camera on this
- * object and sets puerta to 1. Later in the same Update that starts the chase: it enables the
- * enemy's NavMeshAgent and Rock script, the rock's elementoRoca and its Animator, and roca's
- * AudioSource. Hitting an "elemento" marks it collected and adds one to the activity manager's
- * count.
+ * object it hits. Hitting a "reja" not yet opened opens it through grid.AbrirReja, disables
+ * FPS_Camera on this object and sets puerta to 1. Later in the same Update that starts the chase:
+ * it enables the enemy's NavMeshAgent and Rock script, the rock's elementoRoca and its Animator,
+ * and roca's AudioSource. Hitting an "elemento" marks it collected and adds one to the activity
+ * manager's count.
  */
 using UnityEngine;
 using UnityEngine.AI;
@@ -17,7 +17,7 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA11_MOD2_ENCRIPTADOS_DESCUBIERTOS.S
     {
         public float range;
         /// <summary>
-        /// Set to 1 whenever a gate is hit, and moved on to 2 once the chase objects have been
+        /// Set to 1 when a closed gate is hit, and moved on to 2 once the chase objects have been
         /// enabled.
         /// </summary>
         public int puerta;
@@ -40,7 +40,7 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA11_MOD2_ENCRIPTADOS_DESCUBIERTOS.S
 
             // When the ray hits nothing within range, hit.collider is null, so neither tag branch
             // runs.
-            if (hit.collider != null && hit.collider.tag == "reja")
+            if (hit.collider != null && hit.collider.tag == "reja" && !hit.collider.gameObject.GetComponent<grid>().opened)
             {
                 hit.collider.gameObject.GetComponent<grid>().AbrirReja(true);
                 puerta = 1;
