@@ -168,7 +168,7 @@ public class ActiviManager_cesta : MonoBehaviour
     }
     public void ResetAll() // Esta función se activa al reinicio de la actividad
     {
-        _ballM.Locked = false;
+        _ballM.Locked = true; // ChooseNumber la desbloquea al mostrar el siguiente numero
         _ballM.textChild.text = "-----";
         _ballTrue.active = false;
         _ballFalse.active = false;

@@ -73,6 +73,11 @@ public class CarController : MonoBehaviour
             _WheelBL.motorTorque = (_maxTorque * (-1 * _forward));
             _WheelBR.motorTorque = (_maxTorque * (-1 * _forward));
         }
+        else
+        {
+            _WheelBL.motorTorque = 0;
+            _WheelBR.motorTorque = 0;
+        }
 
 
         _WheelBL.brakeTorque = _maxBrakeTorque * _brake;

@@ -72,5 +72,6 @@ public class ControlPregunta : MonoBehaviour
         PlayerPrefs.DeleteAll();
         _texto.text = "0";
         intentos = 0;
+        aciertos = 0;
     }
 }

@@ -69,7 +69,7 @@ public class Ninja : MonoBehaviour
         if (Input.GetKey(KeyCode.Space) && grounded) {
             grounded = false;
             Debug.Log(grounded);
-            myBody.AddForce(new Vector2(transform.position.x, jumpForce));
+            myBody.AddForce(new Vector2(0, jumpForce));
             anim.SetBool("Jump", true);
             isJump = true;
         }
@@ -78,7 +78,7 @@ public class Ninja : MonoBehaviour
         if (grounded) {
             grounded = false;
             Debug.Log(grounded);
-            myBody.AddForce(new Vector2(transform.position.x, jumpForce));
+            myBody.AddForce(new Vector2(0, jumpForce));
             anim.SetBool("Jump", true);
             isJump = true;
         }

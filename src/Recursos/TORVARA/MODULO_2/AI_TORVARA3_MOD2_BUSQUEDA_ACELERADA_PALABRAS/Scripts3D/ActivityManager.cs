@@ -84,7 +84,7 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA3_MOD2_BUSQUEDA_ACELERADA_PALABRAS
             else
             {
                 intentos = intentos + 1;
-                textoIntentos.text = respuestas.ToString();
+                textoIntentos.text = intentos.ToString();
                 _fxAudio.PlayAudio(1);
                 disablePalabras(palabra);
             }
