@@ -103,7 +103,7 @@ public class ActiviManager_cesta : MonoBehaviour
 
     public void Calificar(int Respuesta) //Califica si el numero escogido es correcto o no
     {
-        MonoBehaviour.print(borrado2.Length);
+        print(borrado2.Length);
 
         int tempVueltas = 0;
 
@@ -121,7 +121,7 @@ public class ActiviManager_cesta : MonoBehaviour
             {
                 _ball0.active = false;
                 _activoAnim = false;
-                MonoBehaviour.print("True");
+                print("True");
                 _audio.PlayAudio(2);
                 _aciertos++;
                 _intentos++;
@@ -144,7 +144,7 @@ public class ActiviManager_cesta : MonoBehaviour
                 {
                     _ball0.active = false;
                     _activoAnim = false;
-                    MonoBehaviour.print("False");
+                    print("False");
                     _audio.PlayAudio(1);
                     _intentos++;
                     _intentosText.text = _intentos.ToString();

@@ -5,7 +5,7 @@ public class BehaviourButtons : MonoBehaviour
 {
     private int _intentos;
 
-    [HeaderAttribute("True or False")]
+    [Header("True or False")]
     [SerializeField]
     public bool state; //True or False
 

@@ -14,7 +14,7 @@ public class Behaviour_TORVARA8_MOD2 : MonoBehaviour
     [SerializeField]
     private AI_TORVARA_MOD1_ANIMALES_EN_LA_MIRA.Audio.FXAudio _fxAudio;
 
-    [HeaderAttribute("Marcador")]
+    [Header("Marcador")]
     [SerializeField]
     private Text text_intentos;
 

@@ -18,18 +18,18 @@ public class ControlActividad : MonoBehaviour
     [SerializeField]
     private FXAudio _fxAudio;
 
-    [HeaderAttribute("Marcador")]
+    [Header("Marcador")]
     [SerializeField]
     private Text text_intentos;
-    [HeaderAttribute("Marcador")]
+    [Header("Marcador")]
     [SerializeField]
     private Text text_correctas;
     
 
-    [HeaderAttribute("Panales")]
+    [Header("Panales")]
     [SerializeField]
     private Image bien;
-    [HeaderAttribute("Panales")]
+    [Header("Panales")]
     [SerializeField]
     private Image mal;
 
@@ -40,10 +40,10 @@ public class ControlActividad : MonoBehaviour
     [SerializeField]
     private GameObject[] botones;
 
-    [HeaderAttribute("Desempeño")]
+    [Header("Desempeño")]
     [SerializeField]
     private Text desempeño_int;
-    [HeaderAttribute("Desempeño")]
+    [Header("Desempeño")]
     [SerializeField]
     private Text desempeño_percent;
 

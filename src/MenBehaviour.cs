@@ -9,7 +9,7 @@ using Resource.LIBRO_F.AI_TORVARA_MOD1_LABERINTO_OCULAR.Scripts;
 public class MenBehaviour : MonoBehaviour
 {
 
-	[HeaderAttribute("SALUD")]
+	[Header("SALUD")]
 	public Image _salud;
 	[SerializeField]
 
@@ -41,7 +41,7 @@ public class MenBehaviour : MonoBehaviour
 	// Start is called before the first frame update
 	void Start()
 	{
-		MonoBehaviour.print(PlayerPrefs.GetInt("intentos_2D"));
+		print(PlayerPrefs.GetInt("intentos_2D"));
 
 		intentos2 = 0;
 		aciertos2 = 0;
