@@ -24,7 +24,6 @@ public class CanvasScript : MonoBehaviour
         {
             gameObject.GetComponent<Canvas>().renderMode = RenderMode.WorldSpace;
             _camera.gameObject.GetComponent<CameraFollowPlayer>().enabled = true;
-            _camera.gameObject.GetComponent<CameraFollowPlayer>().enabled = true;
             _camera.gameObject.transform.GetChild(0).transform.GetChild(0).gameObject.active = true;
             _camera.gameObject.transform.GetChild(0).transform.GetChild(1).gameObject.active = true;
             _camera.gameObject.transform.GetChild(1).gameObject.active = true;

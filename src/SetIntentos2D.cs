@@ -11,7 +11,7 @@ public class SetIntentos2D : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        print(PlayerPrefs.GetInt("Correctas2D")); ;
+        print(PlayerPrefs.GetInt("Correctas2D"));
         PlayerPrefs.SetInt("Correctas2D", _mainActivity.correctasTotal);
         print(PlayerPrefs.GetInt("Correctas2D"));
     }

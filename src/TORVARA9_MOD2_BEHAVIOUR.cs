@@ -91,7 +91,7 @@ public class TORVARA9_MOD2_BEHAVIOUR : MonoBehaviour
     {
         yield return new WaitForSeconds(2f);
         desempeño_aciertos.text = _aciertos_2.ToString() + "/" + (_intentos_2 + _intentos_1).ToString();
-        desempeño_porcentaje.text = ((_aciertos_2 / ((double)_intentos_1 + (double)_intentos_2)) * 100).ToString() + "%";
+        desempeño_porcentaje.text = ((_aciertos_2 / ((double)_intentos_1 + _intentos_2)) * 100).ToString() + "%";
         ReiniciarSprites();
         _navegationManager.Forward();
     }

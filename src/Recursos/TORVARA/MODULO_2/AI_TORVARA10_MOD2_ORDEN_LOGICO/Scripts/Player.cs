@@ -1,4 +1,3 @@
-using Recursos.TORVARA.MODULO_2.AI_TORVARA10_MOD2_ORDEN_LOGICO.Scripts;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -106,7 +105,6 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA10_MOD2_ORDEN_LOGICO.Scripts
 
                 subiendo = true;
                 myBody.velocity = new Vector2(myBody.velocity.x, speed * dir2 * force);
-                Vector3 transformer = transform.localScale;
 
 
 
@@ -118,7 +116,6 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA10_MOD2_ORDEN_LOGICO.Scripts
 
                 subiendo = true;
                 myBody.velocity = new Vector2(myBody.velocity.x, speed * dir2 * force);
-                Vector3 transformer = transform.localScale;
 
 
 
@@ -171,7 +168,6 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA10_MOD2_ORDEN_LOGICO.Scripts
 
                     subiendo = true;
                     myBody.velocity = new Vector2(myBody.velocity.x, speed * dir2);
-                    Vector3 transformer = transform.localScale;
 
 
 
@@ -183,7 +179,6 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA10_MOD2_ORDEN_LOGICO.Scripts
 
                     subiendo = true;
                     myBody.velocity = new Vector2(myBody.velocity.x, speed * dir2);
-                    Vector3 transformer = transform.localScale;
 
 
 
