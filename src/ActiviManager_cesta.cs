@@ -97,7 +97,7 @@ public class ActiviManager_cesta : MonoBehaviour
         }
         _choosedNumber = tempNumber; // Asignar el numero elegido
         _ballText.text = tempNumber.ToString(); // Numero en pantallaç
-        _ballM.GetComponent<BallM>().Locked = false; // desbloquear el click de la bola para permitir calificar el numero
+        _ballM.Locked = false; // desbloquear el click de la bola para permitir calificar el numero
 
     }
 

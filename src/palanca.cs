@@ -23,17 +23,17 @@ public class palanca : MonoBehaviour
     {
         // The three tests cover every value exactly once: 0.4 picks up, -0.2 picks down, and only
         // an exact 0 picks neutro. SetNativeSize resizes the Image to the new sprite's pixel size.
-        if (_joystick.gameObject.GetComponent<Joystick>().yAxis.value > 0)
+        if (_joystick.yAxis.value > 0)
         {
             gameObject.GetComponent<Image>().sprite = up;
             gameObject.GetComponent<Image>().SetNativeSize();
         }
-        if (_joystick.gameObject.GetComponent<Joystick>().yAxis.value < 0)
+        if (_joystick.yAxis.value < 0)
         {
             gameObject.GetComponent<Image>().sprite = down;
             gameObject.GetComponent<Image>().SetNativeSize();
         }
-        if (_joystick.gameObject.GetComponent<Joystick>().yAxis.value == 0)
+        if (_joystick.yAxis.value == 0)
         {
             gameObject.GetComponent<Image>().sprite = neutro;
             gameObject.GetComponent<Image>().SetNativeSize();

@@ -114,10 +114,10 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA10_MOD2_ORDEN_LOGICO.Scripts
 
 
 
-                _player.GetComponent<Player>().subiendo = false;
-                _player.GetComponent<Player>().ActiveClimb = false;
-                _player.GetComponent<Player>().grounded = true;
-                _player.GetComponent<Player>().myBody.velocity *= 0;
+                _player.subiendo = false;
+                _player.ActiveClimb = false;
+                _player.grounded = true;
+                _player.myBody.velocity *= 0;
 
 
             }
@@ -128,9 +128,9 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA10_MOD2_ORDEN_LOGICO.Scripts
         {
             if (intentos == intentosTotal || aciertos == aciertosTotal)
             {
-                _player.GetComponent<Player>().subiendo = false;
-                _player.GetComponent<Player>().ActiveClimb = false;
-                _player.GetComponent<Player>().grounded = false;
+                _player.subiendo = false;
+                _player.ActiveClimb = false;
+                _player.grounded = false;
                 _navegationManager.Forward(1f);
 
             }
@@ -139,10 +139,10 @@ namespace Recursos.TORVARA.MODULO_2.AI_TORVARA10_MOD2_ORDEN_LOGICO.Scripts
 
         public void resetGame()
         {
-            _player.GetComponent<Player>().subiendo = false;
-            _player.GetComponent<Player>().ActiveClimb = false;
-            _player.GetComponent<Player>().grounded = true;
-            _player.GetComponent<Player>().myBody.velocity *= 0;
+            _player.subiendo = false;
+            _player.ActiveClimb = false;
+            _player.grounded = true;
+            _player.myBody.velocity *= 0;
             _player.transform.localPosition = new Vector2(-371, -378);
             intentos = 0;
             aciertos = 0;

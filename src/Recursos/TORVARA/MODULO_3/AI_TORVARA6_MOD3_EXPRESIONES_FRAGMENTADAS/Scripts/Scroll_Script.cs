@@ -19,7 +19,7 @@ namespace Recursos.TORVARA.MODULO_3.AI_TORVARA6_MOD3_EXPRESIONES_FRAGMENTADAS.Sc
             if (GetComponent<Scrollbar>().value < 0.376f)
             {
                 
-                _regleta.GetComponent<Image>().sprite = _regleta.GetComponent<Regleta>()._lineasMedias;
+                _regleta.GetComponent<Image>().sprite = _regleta._lineasMedias;
                 
             }
 
@@ -27,7 +27,7 @@ namespace Recursos.TORVARA.MODULO_3.AI_TORVARA6_MOD3_EXPRESIONES_FRAGMENTADAS.Sc
             if (GetComponent<Scrollbar>().value > 0.376f)
             {
 
-                _regleta.GetComponent<Image>().sprite = _regleta.GetComponent<Regleta>()._imagenPuntosFijeza;
+                _regleta.GetComponent<Image>().sprite = _regleta._imagenPuntosFijeza;
 
             }
             
