@@ -32,7 +32,7 @@ public class Behaviour_TORVARA8_MOD2 : MonoBehaviour
     {
         if(_scrollbar.value == 0)
         {
-            StartCoroutine(ZZZ());
+            StartCoroutine(FinDeLectura());
         }
 
         if(_intentos ==5 && _setIntentos)
@@ -50,7 +50,7 @@ public class Behaviour_TORVARA8_MOD2 : MonoBehaviour
 
     }
 
-    IEnumerator ZZZ()
+    IEnumerator FinDeLectura()
     {
         yield return new WaitForSeconds(0);
         _scrollbar.value = 1;

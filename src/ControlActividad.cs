@@ -115,11 +115,11 @@ public class ControlActividad : MonoBehaviour
         {
             if (_correctas == 19)
             {
-                 StartCoroutine(Panal(true));
+                 StartCoroutine(MostrarPanel(true));
             }
             else
             {
-                 StartCoroutine(Panal(false));
+                 StartCoroutine(MostrarPanel(false));
             }
 
             desempeño_int.text = _correctas.ToString() + "/" + (_intentos2 + _intentos).ToString();
@@ -127,7 +127,7 @@ public class ControlActividad : MonoBehaviour
         }
     }
 
-    IEnumerator Panal(bool b)
+    IEnumerator MostrarPanel(bool b)
     {
         if (b)
         {

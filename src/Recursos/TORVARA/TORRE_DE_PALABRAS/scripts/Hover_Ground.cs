@@ -11,7 +11,7 @@ namespace Recursos.TORVARA.TORRE_DE_PALABRAS.scripts
     {
         [SerializeField]
         private Tower _tower;
-        Pieces[] _pieceses;
+        Pieces[] _pieces;
         private AudioSource _audioSource;
         private float duration;
         private float actualTime;
@@ -26,7 +26,7 @@ namespace Recursos.TORVARA.TORRE_DE_PALABRAS.scripts
         // Update is called once per frame
         void Update()
         {
-            _pieceses = _tower.GetComponentsInChildren<Pieces>();
+            _pieces = _tower.GetComponentsInChildren<Pieces>();
             actualTime = _audioSource.time;
 
             if (!_audioSource.isPlaying)
@@ -34,7 +34,7 @@ namespace Recursos.TORVARA.TORRE_DE_PALABRAS.scripts
                 // Deactivating first still lets this frame's loop run to the end. After that,
                 // Update no longer runs.
                 gameObject.SetActive(false);
-                foreach (Pieces piece in _pieceses)
+                foreach (Pieces piece in _pieces)
                 {
                     piece.enablePiece = true;
                 }
@@ -43,7 +43,7 @@ namespace Recursos.TORVARA.TORRE_DE_PALABRAS.scripts
             {
                 gameObject.SetActive(true);
 
-                foreach (Pieces piece in _pieceses)
+                foreach (Pieces piece in _pieces)
                 {
                     piece.enablePiece = false;
                 }
