@@ -2,6 +2,7 @@ using System.Linq;
 using Recursos.TORVARA.AI_TORVARA_MOD1_ANIMALES_EN_LA_MIRA.Scripts.AI_TORVARA_MOD1_ANIMALES_EN_LA_MIRA.Navegation;
 using Resource.LIBRO_C.AI_TORVARA_MOD1_ANIMALES_EN_LA_MIRA.Scripts.AI_TORVARA_MOD1_ANIMALES_EN_LA_MIRA.Score;
 using AI_TORVARA_MOD1_ANIMALES_EN_LA_MIRA.Audio;
+using Recursos.TORVARA.MODULO_2.AI_TORVARA4_MOD2_SALTOS_OJO.Scripts;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -38,8 +39,8 @@ public class ControllerManager : MonoBehaviour
 
         for(int i = 0; i < grupo.Length; i++)
         {
-            grupo[i].GetComponent<Recursos.TORVARA.MODULO_2.AI_TORVARA4_MOD2_SALTOS_OJO.Scripts.palabra>().activo = false;
-            grupo[i].transform.position = grupo[i].GetComponent<Recursos.TORVARA.MODULO_2.AI_TORVARA4_MOD2_SALTOS_OJO.Scripts.palabra>().posicion_original;
+            grupo[i].GetComponent<palabra>().activo = false;
+            grupo[i].transform.position = grupo[i].GetComponent<palabra>().posicion_original;
 
            
         }
@@ -61,7 +62,7 @@ public class ControllerManager : MonoBehaviour
         PosicionarPalabras();
         for(int i = 0; i < grupo.Length; i++)
         {
-            grupo[i].GetComponent<Recursos.TORVARA.MODULO_2.AI_TORVARA4_MOD2_SALTOS_OJO.Scripts.palabra>().activo = true ;
+            grupo[i].GetComponent<palabra>().activo = true ;
         }
         IrDesempeno(intentos, aciertos);
 
@@ -97,7 +98,7 @@ public class ControllerManager : MonoBehaviour
 
             for(int i = 0; i < grupo.Length; i++)
             {
-                grupo[i].GetComponent<Recursos.TORVARA.MODULO_2.AI_TORVARA4_MOD2_SALTOS_OJO.Scripts.palabra>().activo = false;
+                grupo[i].GetComponent<palabra>().activo = false;
             }
             print(PlayerPrefs.GetInt("aciertosPrimera"));
             _scoreManager._rightAnswer += PlayerPrefs.GetInt("aciertosPrimera");

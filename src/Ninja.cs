@@ -1,4 +1,5 @@
 using UnityEngine;
+using Recursos.TORVARA.MODULO_2.AI_TORVARA4_MOD2_SALTOS_OJO.Scripts;
 
 public class Ninja : MonoBehaviour
 {
@@ -112,16 +113,16 @@ public class Ninja : MonoBehaviour
 
         if(target.tag == "palabra")
         {
-            if(target.GetComponent<Recursos.TORVARA.MODULO_2.AI_TORVARA4_MOD2_SALTOS_OJO.Scripts.palabra>().isTrue)
+            if(target.GetComponent<palabra>().isTrue)
             {
-                if(target.GetComponent<Recursos.TORVARA.MODULO_2.AI_TORVARA4_MOD2_SALTOS_OJO.Scripts.palabra>().activo)
+                if(target.GetComponent<palabra>().activo)
                 {
                     _controllerManager.calificarPalabra(true);
                 }
             }
             else
             {
-                if(target.GetComponent<Recursos.TORVARA.MODULO_2.AI_TORVARA4_MOD2_SALTOS_OJO.Scripts.palabra>().activo)
+                if(target.GetComponent<palabra>().activo)
                 {
                     _controllerManager.calificarPalabra(false);
                 }
